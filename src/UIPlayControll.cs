@@ -16,6 +16,7 @@ public class UIPlayControll : MonoBehaviour
     private float tempscore;
     public static bool TaptoStart;
     public AudioSource Click_Mouse;
+    private bool levelFailed;
 
     private void Start()
     {
@@ -27,8 +28,10 @@ public class UIPlayControll : MonoBehaviour
 
     private void Update()
     {
-        if(Ballcontrol.setmovementstop)
+        // Only once a run.
+        if(Ballcontrol.setmovementstop && !levelFailed)
         {
+            levelFailed = true;
             Invoke("LevelFailedPopup", 1.0f);
         }
         scoreBoard();
